@@ -44,6 +44,7 @@ namespace GuitarChords{
 
 		public MainForm()
 		{
+      InitializeComponent();
       Assembly asm = Assembly.GetExecutingAssembly();
       backgroundImage = Resources.AboutBackground;
       // GetManifestResourceStream returns null when no resource has this name, and the Chords
@@ -64,6 +65,7 @@ namespace GuitarChords{
       
       menuText = new MenuItem();
       menuText.Text = "Text";
+      menuFile.MenuItems.Add(menuText);
       menuText.Click += new EventHandler(MenuFileText);
 
       menuExit = new MenuItem();
