@@ -2,6 +2,7 @@
  * One test a job of the program, each through MainForm or TactForm as the program builds them,
  * with the embedded chord data and the real resources.
  */
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -48,7 +49,7 @@ namespace GuitarChords.Tests
 
       Assert.Equal(DarkBlue.ToArgb(), bitmap.GetPixel(Ui.Spot(panel, 1, 2).X, Ui.Spot(panel, 1, 2).Y).ToArgb());
       int borderX = Ui.Field<int>(panel, "borderX");
-      System.Func<Point, int> crossInk = p => Ui.Count(bitmap, new Rectangle(borderX - 4, p.Y - 4, 3, 3), c => c.R < 160);
+      Func<Point, int> crossInk = p => Ui.Count(bitmap, new Rectangle(borderX - 4, p.Y - 4, 3, 3), c => c.R < 160);
       Assert.True(crossInk(Ui.Spot(panel, 0, 0)) > 0);
       Assert.Equal(0, crossInk(Ui.Spot(panel, 5, 0)));
     }
@@ -85,8 +86,8 @@ namespace GuitarChords.Tests
       int gapX = Ui.Field<int>(panel, "gapX"), gapY = Ui.Field<int>(panel, "gapY");
       Point cell = Ui.Spot(panel, 3, 1);
       Rectangle cellArea = new Rectangle(cell.X - gapX / 2 + 3, cell.Y - gapY / 2 + 2, gapX - 6, gapY / 2 - 3);
-      System.Func<Color, bool> white = c => c.ToArgb() == Color.White.ToArgb();
-      System.Func<Color, bool> ink = c => c.R < 200;
+      Func<Color, bool> white = c => c.ToArgb() == Color.White.ToArgb();
+      Func<Color, bool> ink = c => c.R < 200;
 
       Ui.Click(chordNotes);
       Bitmap chordLabels = Ui.Paint(panel);
@@ -94,21 +95,22 @@ namespace GuitarChords.Tests
       Ui.Click(fretNotes);
       Bitmap fretLabels = Ui.Paint(panel);
       Ui.Click(fretNotes);
+      Bitmap offAgain = Ui.Paint(panel);
 
       Assert.Equal(0, Ui.Count(off, dotArea, white));
       Assert.True(Ui.Count(chordLabels, dotArea, white) > 0);
       Assert.Equal(0, Ui.Count(off, cellArea, ink));
       Assert.True(Ui.Count(fretLabels, cellArea, ink) > 0);
-      Assert.Equal(0, Ui.Count(Ui.Paint(panel), cellArea, ink) + Ui.Count(Ui.Paint(panel), dotArea, white));
+      Assert.Equal(0, Ui.Count(offAgain, cellArea, ink) + Ui.Count(offAgain, dotArea, white));
     }
 
     class Recorder : Sound
     {
       readonly List<bool> clicks;
       readonly bool accent;
-      readonly System.Action after;
+      readonly Action after;
 
-      public Recorder(List<bool> clicks, bool accent, System.Action after) : base(new byte[0])
+      public Recorder(List<bool> clicks, bool accent, Action after) : base(new byte[0])
       {
         this.clicks = clicks;
         this.accent = accent;
@@ -136,7 +138,7 @@ namespace GuitarChords.Tests
       Assert.Equal(3, panel.getBeat());
 
       List<bool> clicks = new List<bool>();
-      System.Action stopAtSeven = () => { if (clicks.Count == 7) Ui.Click(button); };
+      Action stopAtSeven = () => { if (clicks.Count == 7) Ui.Click(button); };
       panel.beatSound = new Recorder(clicks, true, stopAtSeven);
       panel.noBeatSound = new Recorder(clicks, false, stopAtSeven);
       Ui.Click(button);
