@@ -16,8 +16,6 @@ namespace GuitarChords.Tests
 {
   public class JobTests
   {
-    static readonly Color DarkBlue = Color.FromArgb(0, 0, 139);
-
     static MainForm WithChord(string name)
     {
       MainForm form = new MainForm();
@@ -47,7 +45,7 @@ namespace GuitarChords.Tests
       ChordsPanel panel = Ui.Find<ChordsPanel>(WithChord("C"));
       Bitmap bitmap = Ui.Paint(panel);
 
-      Assert.Equal(DarkBlue.ToArgb(), bitmap.GetPixel(Ui.Spot(panel, 1, 2).X, Ui.Spot(panel, 1, 2).Y).ToArgb());
+      Assert.True(Ui.DotAt(bitmap, panel, 1, 2));
       int borderX = Ui.Field<int>(panel, "borderX");
       Func<Point, int> crossInk = p => Ui.Count(bitmap, new Rectangle(borderX - 4, p.Y - 4, 3, 3), c => c.R < 160);
       Assert.True(crossInk(Ui.Spot(panel, 0, 0)) > 0);

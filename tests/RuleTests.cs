@@ -53,15 +53,10 @@ namespace GuitarChords.Tests
       Assert.Equal(8, upToEight.LastFret());
 
       ChordsPanel panel = new ChordsPanel { Size = new Size(216, 150) };
-      Color darkBlue = Color.FromArgb(0, 0, 139);
       panel.ShowChord(upToSix);
-      Bitmap bitmap = Ui.Paint(panel);
-      Point fretSix = Ui.Spot(panel, 2, 5);
-      Assert.Equal(darkBlue.ToArgb(), bitmap.GetPixel(fretSix.X, fretSix.Y).ToArgb());
+      Assert.True(Ui.DotAt(Ui.Paint(panel), panel, 2, 5));
       panel.ShowChord(upToEight);
-      bitmap = Ui.Paint(panel);
-      fretSix = Ui.Spot(panel, 1, 0);
-      Assert.Equal(darkBlue.ToArgb(), bitmap.GetPixel(fretSix.X, fretSix.Y).ToArgb());
+      Assert.True(Ui.DotAt(Ui.Paint(panel), panel, 1, 0));
     }
 
     [Fact]

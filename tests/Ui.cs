@@ -51,6 +51,13 @@ namespace GuitarChords.Tests
                        Field<int>(panel, "borderY") + Field<int>(panel, "gapY") * (5 - stringNr));
     }
 
+    /// <summary>Whether the painted bitmap holds a chord dot's dark blue at that cell's centre.</summary>
+    public static bool DotAt(Bitmap bitmap, Control panel, int stringNr, int column)
+    {
+      Point p = Spot(panel, stringNr, column);
+      return bitmap.GetPixel(p.X, p.Y).ToArgb() == Color.FromArgb(0, 0, 139).ToArgb();
+    }
+
     public static int Count(Bitmap bitmap, Rectangle area, Func<Color, bool> match)
     {
       int n = 0;
