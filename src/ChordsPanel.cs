@@ -150,7 +150,9 @@ namespace GuitarChords
           }
           x+=gapX;
         }      
+        gBrush.Dispose();
       }
+      font.Dispose(); brush.Dispose(); wBrush.Dispose(); bBrush.Dispose(); dotPen.Dispose(); bPen.Dispose();
     }
     
     protected void DrawChord(PaintEventArgs e)
@@ -211,6 +213,7 @@ namespace GuitarChords
           }
         }
       }
+      font.Dispose(); brush.Dispose();
     }
     
     protected void DrawDot(PaintEventArgs e, int x, int y, int size)
@@ -220,6 +223,7 @@ namespace GuitarChords
       
       Pen p = new Pen(Color.Black);
       e.Graphics.DrawEllipse(p,x - size/2, y - size/2, size,size);
+      brush.Dispose(); p.Dispose();
     }
     
     protected void DrawDot(PaintEventArgs e, int x, int y, int size, string dotText)
@@ -239,6 +243,7 @@ namespace GuitarChords
         SizeF fTextSize = e.Graphics.MeasureString(dotText,font);
         e.Graphics.DrawString(dotText,font,wBrush,(x-fTextSize.Width/2)+1,(y-fTextSize.Height/2)+1);
       }
+      font.Dispose(); wBrush.Dispose(); brush.Dispose(); p.Dispose();
     }
     
     /// <summary>
@@ -249,6 +254,7 @@ namespace GuitarChords
       Pen p = new Pen(Color.Black);
       e.Graphics.DrawLine(p,x-size,y-size,x+size,y+size);
       e.Graphics.DrawLine(p,x-size,y+size,x+size,y-size);
+      p.Dispose();
     }
     
     

@@ -204,10 +204,12 @@ namespace GuitarChords{
     protected void MenuFileTact(object sender, EventArgs e){
       Form frm = new TactForm();
       frm.ShowDialog();      
+      frm.Dispose();
     }
     protected void MenuFileText(object sender, EventArgs e){
       Form frm = new TextForm();
       frm.ShowDialog();      
+      frm.Dispose();
     }
 		protected void MenuFileExit(object sender, EventArgs e){
 		  Application.Exit();
@@ -216,6 +218,7 @@ namespace GuitarChords{
       // Reuses the bitmap loaded at startup instead of reading the resource again.
       Form frm = new AboutForm(backgroundImage);
       frm.ShowDialog();      
+      frm.Dispose();
     }
     /// <summary>
     /// Disposes the component container, if one exists, before the base form disposal.

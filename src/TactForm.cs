@@ -104,6 +104,13 @@ namespace GuitarChords
       panel.setTact((int)listBoxTact.SelectedItem);
     }
     
+    protected override void OnClosed(EventArgs e)
+    {
+      // Closing the dialog while the metronome runs ends the paint loop, so ShowDialog can return.
+      panel.setOn(false);
+      base.OnClosed(e);
+    }
+    
     public void ButtonStartClicked(object sender, EventArgs e)
     {
       // The button caption doubles as the running state.

@@ -23,6 +23,10 @@ namespace GuitarChords
     /// Set by every setter; the paint loop consumes it by clearing the panel once.
     /// </summary>
     protected bool init = true;
+    /// <summary>
+    /// Set while OnPaint runs the loop, so a repaint that DoEvents dispatches does not start another.
+    /// </summary>
+    protected bool running;
     protected bool on;
     protected bool directionRight = true;
     /// <summary>
@@ -44,7 +48,7 @@ namespace GuitarChords
     /// <summary>
     /// Tick length in milliseconds; 90 BPM gives 60000/12/90 = 55.
     /// </summary>
-    protected int timeToSleep = 100;
+    protected int timeToSleep = 55;
     SolidBrush brushRed = new SolidBrush(Color.Red);
     SolidBrush brushWhiteSmoke = new SolidBrush(Color.WhiteSmoke);
     
@@ -59,6 +63,12 @@ namespace GuitarChords
     {
       // Clearing on makes a running paint loop leave at its next check.
       this.on = false;
+      if(disposing)
+      {
+        brushRed.Dispose();
+        brushWhiteSmoke.Dispose();
+      }
+      base.Dispose(disposing);
     }
     
     private void InitializeComponent()
@@ -70,6 +80,7 @@ namespace GuitarChords
       e.Graphics.FillRectangle(brushWhiteSmoke,0,0,this.Size.Width,this.Size.Height);
       Pen p = new Pen(Color.Black);      
       e.Graphics.DrawRectangle(p,0,0,this.Size.Width-1,this.Size.Height-1);
+      p.Dispose();
     }
     
     protected void Do(PaintEventArgs e)
@@ -122,6 +133,8 @@ namespace GuitarChords
       barY = this.Size.Height-2*border;
     
       DrawBackground(e);
+      if(running) return;
+      running = true;
 
       DateTime start;
       int elapsed=0;
@@ -142,11 +155,12 @@ namespace GuitarChords
         if(elapsed<0) elapsed=0;
         Thread.Sleep(elapsed);
       }
+      running = false;
     }
     
     public void Run()
     {
-      for(int i=0;i<10;i--)
+      for(int i=0;i<10;i++)
       {
         Application.DoEvents();
         Thread.Sleep(1000);

@@ -30,6 +30,7 @@ namespace GuitarChords
       // The position 99,99 is fixed, so on a panel smaller than that the text lies outside the
       // visible area.
       e.Graphics.DrawString("test",font,brush,99,99);
+      wBrush.Dispose(); brush.Dispose(); font.Dispose();
     }
     
     protected void GetSizeTest(PaintEventArgs e)

@@ -136,7 +136,13 @@ namespace GuitarChords.Tests
       Assert.Equal(3, panel.getBeat());
 
       List<bool> clicks = new List<bool>();
-      Action stopAtSeven = () => { if (clicks.Count == 7) Ui.Click(button); };
+      Bitmap repaint = null;
+      Action stopAtSeven = () =>
+      {
+        // A repaint while the loop runs, as when the panel is uncovered, must not start a second loop.
+        if (clicks.Count == 1) repaint = Ui.Paint(panel);
+        else if (clicks.Count == 7) Ui.Click(button);
+      };
       panel.beatSound = new Recorder(clicks, true, stopAtSeven);
       panel.noBeatSound = new Recorder(clicks, false, stopAtSeven);
       Ui.Click(button);
@@ -147,6 +153,7 @@ namespace GuitarChords.Tests
       Assert.Equal("Start", button.Text);
       Assert.False(panel.getOn());
       Assert.Equal(new[] { false, false, false, true, false, false, true }, clicks);
+      Assert.Equal(0, Ui.Count(repaint, new Rectangle(Point.Empty, repaint.Size), c => c.ToArgb() == Color.Red.ToArgb()));
       foreach (byte[] wav in new[] { Resources.beat, Resources.nobeat })
       {
         Assert.Equal("RIFF", Encoding.ASCII.GetString(wav, 0, 4));
@@ -156,10 +163,39 @@ namespace GuitarChords.Tests
     }
 
     [Fact]
+    public void ClosingTheRunningMetronomeEndsItsLoop()
+    {
+      List<bool> clicks = new List<bool>();
+      Ui.Open<TactForm>(new MainForm(), "Tools", "Metronome", dialog =>
+      {
+        TactPanel panel = Ui.Find<TactPanel>(dialog);
+        Button button = Ui.Find<Button>(dialog);
+        // The loop must end when the dialog closes at the first click, not when Stop is pressed at the tenth.
+        Action closeAtOne = () => { if (clicks.Count == 1) dialog.Close(); else if (clicks.Count == 10) Ui.Click(button); };
+        panel.beatSound = new Recorder(clicks, true, closeAtOne);
+        panel.noBeatSound = new Recorder(clicks, false, closeAtOne);
+        panel.setTact(300);
+        Ui.Click(button);
+        panel.Update(); // runs the loop now
+      });
+
+      Assert.Single(clicks);
+    }
+
+    [Fact]
+    public void RunPumpsMessagesForTenSecondsAndReturns()
+    {
+      System.Threading.Thread run = new System.Threading.Thread(new TactPanel().Run) { IsBackground = true };
+      run.Start();
+
+      Assert.True(run.Join(15000));
+    }
+
+    [Fact]
     public void AboutPaintsTheBackgroundPicture()
     {
-      AboutForm about = Ui.Open<AboutForm>(new MainForm(), "Info", "About...");
-      Bitmap bitmap = Ui.Paint(about);
+      Bitmap bitmap = null;
+      Ui.Open<AboutForm>(new MainForm(), "Info", "About...", about => bitmap = Ui.Paint(about));
       Bitmap picture = Resources.AboutBackground;
 
       Assert.Equal(picture.GetPixel(picture.Width / 2, picture.Height / 2).ToArgb(),
@@ -169,9 +205,10 @@ namespace GuitarChords.Tests
     [Fact]
     public void ToolsTextOpensTheTextDialog()
     {
-      TextForm text = Ui.Open<TextForm>(new MainForm(), "Tools", "Text");
+      int panels = 0;
+      Ui.Open<TextForm>(new MainForm(), "Tools", "Text", text => panels = text.Controls.OfType<TextPanel>().Count());
 
-      Assert.Single(text.Controls.OfType<TextPanel>());
+      Assert.Equal(1, panels);
     }
   }
 }

@@ -78,6 +78,7 @@ namespace GuitarChords.Tests
     public void TempoIsClampedAndSetsTheTickLength(int bpm, int expected)
     {
       TactPanel panel = new TactPanel();
+      Assert.Equal(60000 / 12 / panel.getTact(), Ui.Field<int>(panel, "timeToSleep"));
 
       Assert.Equal(expected, panel.setTact(bpm));
       Assert.Equal(60000 / 12 / expected, Ui.Field<int>(panel, "timeToSleep"));

@@ -67,8 +67,8 @@ namespace GuitarChords.Tests
       return n;
     }
 
-    /// <summary>Clicks a menu item of the main window and hands back the dialog it showed, closed.</summary>
-    public static T Open<T>(Form main, string menu, string item) where T : Form
+    /// <summary>Clicks a menu item of the main window, checks the dialog it shows, then closes it.</summary>
+    public static void Open<T>(Form main, string menu, string item, Action<T> check) where T : Form
     {
       T dialog = null;
       Timer timer = new Timer { Interval = 50 };
@@ -77,13 +77,13 @@ namespace GuitarChords.Tests
         dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
         if (dialog == null) return;
         timer.Stop();
+        check(dialog);
         dialog.Close();
       };
       timer.Start();
       main.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == menu)
         .MenuItems.Cast<MenuItem>().First(m => m.Text == item).PerformClick();
       Assert.NotNull(dialog);
-      return dialog;
     }
   }
 }
