@@ -68,7 +68,6 @@ namespace GuitarChords
       Font font = new Font(FontFamily.GenericSerif,10);
       SolidBrush brush = new SolidBrush(Color.Black);
       SolidBrush wBrush = new SolidBrush(Color.WhiteSmoke);
-      SolidBrush bBrush = new SolidBrush(Color.Beige);
       Pen dotPen = new Pen(Color.Black);
       Pen bPen = new Pen(Color.DarkGray);
       e.Graphics.FillRectangle(wBrush,0,0,this.Size.Width,this.Size.Height);
@@ -118,18 +117,16 @@ namespace GuitarChords
       {
         SolidBrush gBrush = new SolidBrush(Color.DimGray);
         
-        Chord c = chord;
-        
         int xt,yt;
         // Labels are centred in each fret column, half a gap right of the first fret line.
         x = borderX + gapX/2 - 2;
         
         // Same window rule as DrawChord, so the labels line up with the dots.
         int fromFret = 1;
-        if(c!=null){
-          int lastFret = c.LastFret();
+        if(chord!=null){
+          int lastFret = chord.LastFret();
           if(lastFret>6){
-            fromFret = c.FirstFret();
+            fromFret = chord.FirstFret();
           }
         }
         
@@ -152,7 +149,7 @@ namespace GuitarChords
         }      
         gBrush.Dispose();
       }
-      font.Dispose(); brush.Dispose(); wBrush.Dispose(); bBrush.Dispose(); dotPen.Dispose(); bPen.Dispose();
+      font.Dispose(); brush.Dispose(); wBrush.Dispose(); dotPen.Dispose(); bPen.Dispose();
     }
     
     protected void DrawChord(PaintEventArgs e)
@@ -186,7 +183,6 @@ namespace GuitarChords
         y = borderY+gapY * i;
         // Row i shows string 5-i, so the top row is string 5.
         f = chord.GetFret(5-i);
-        string note = chord.GetNote(5-i);
         
         // -1 draws a cross on the first fret line, 0 draws nothing, and any other fret gets a dot
         // in its column counted from fromFret.
