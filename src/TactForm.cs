@@ -31,43 +31,43 @@ namespace GuitarChords
       Label labelBeat = new Label();
       Label labelTact = new Label();
       
-      int lH = labelBeat.Size.Height+3;
-      int pH = (int)(this.Size.Height*0.66);
-      int pW = this.Size.Height-pH-(int)(3.5*borderY)-lH;
+      int labelHeight = labelBeat.Size.Height+3;
+      int listBoxHeight = (int)(this.Size.Height*0.66);
+      int panelHeight = this.Size.Height-listBoxHeight-(int)(3.5*borderY)-labelHeight;
       int w = (this.Size.Width-(int)(2.5*borderX))/2;
-      int pD = this.Size.Width-2*borderX;
+      int panelWidth = this.Size.Width-2*borderX;
       int h=borderY;
 
    		
       panel = new TactPanel();
       panel.Location = new Point(borderX,h);
-      panel.Size = new Size(pD,pW);
-      h+=pW+borderY;
+      panel.Size = new Size(panelWidth,panelHeight);
+      h+=panelHeight+borderY;
 
       labelTact.Location = new Point(borderX,h);
-      labelTact.Size = new Size(w,lH);
+      labelTact.Size = new Size(w,labelHeight);
       labelTact.Text = "BPM";
-      h+=lH+borderY/2;
+      h+=labelHeight+borderY/2;
    		
       listBoxTact = new ListBox();
       listBoxTact.Location = new Point(borderX,h);
-      listBoxTact.Size = new Size(w,pH);
+      listBoxTact.Size = new Size(w,listBoxHeight);
       for(int i=10;i<300;i+=2)
       {
         listBoxTact.Items.Add(i);
       }
       listBoxTact.SelectedIndexChanged += new EventHandler(listBoxTactChanged);
       listBoxTact.SelectedItem = 90;
-      h=h-lH-borderY/2;
+      h=h-labelHeight-borderY/2;
 
       labelBeat.Location = new Point((int)(1.5*borderX+w),h);
-      labelBeat.Size = new Size(w,lH);
+      labelBeat.Size = new Size(w,labelHeight);
       labelBeat.Text = "Beat";
-      h+=lH+borderY/2;
+      h+=labelHeight+borderY/2;
 
       listBoxBeat = new ListBox();
       listBoxBeat.Location = new Point((int)(1.5*borderX+w),h);
-      listBoxBeat.Size = new Size(w,pH/2);
+      listBoxBeat.Size = new Size(w,listBoxHeight/2);
       for(int i=1;i<12;i++)
       {
         listBoxBeat.Items.Add(i);
@@ -80,7 +80,7 @@ namespace GuitarChords
 
       buttonStart = new Button();
       buttonStart.Location = new Point((int)(1.5*borderX+w),h);
-      buttonStart.Size = new Size(w,pH/2);
+      buttonStart.Size = new Size(w,listBoxHeight/2);
       buttonStart.Text = "Start";
       buttonStart.Click += new EventHandler(ButtonStartClicked);
 
