@@ -83,7 +83,7 @@ namespace GuitarChords
       p.Dispose();
     }
     
-    protected void Do(PaintEventArgs e)
+    protected void Tick(PaintEventArgs e)
     {
       if(directionRight)
       {
@@ -148,7 +148,7 @@ namespace GuitarChords
           init = false;
           DrawBackground(e);
         }
-        Do(e);
+        Tick(e);
         Application.DoEvents();
         elapsed=(int)(DateTime.Now-start).TotalMilliseconds;
         elapsed=timeToSleep-elapsed;
