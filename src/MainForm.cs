@@ -33,7 +33,7 @@ namespace GuitarChords{
     /// Loaded once here and handed to every AboutForm that is opened.
     /// </summary>
     private Bitmap backgroundImage;
-    private MenuItem menuFile;
+    private MenuItem menuTools;
     private MenuItem menuTact;
     private MenuItem menuSettings;
     private System.ComponentModel.IContainer components;
@@ -54,24 +54,24 @@ namespace GuitarChords{
 
       this.Menu = new MainMenu();
 
-      menuFile = new MenuItem();
-      menuFile.Text = "Tools";
-      this.Menu.MenuItems.Add(menuFile);
+      menuTools = new MenuItem();
+      menuTools.Text = "Tools";
+      this.Menu.MenuItems.Add(menuTools);
 
       menuTact = new MenuItem();
       menuTact.Text = "Metronome";
-      menuFile.MenuItems.Add(menuTact);
-      menuTact.Click += new EventHandler(MenuFileTact);
+      menuTools.MenuItems.Add(menuTact);
+      menuTact.Click += new EventHandler(MenuToolsTact);
       
       menuText = new MenuItem();
       menuText.Text = "Text";
-      menuFile.MenuItems.Add(menuText);
-      menuText.Click += new EventHandler(MenuFileText);
+      menuTools.MenuItems.Add(menuText);
+      menuText.Click += new EventHandler(MenuToolsText);
 
       menuExit = new MenuItem();
       menuExit.Text = "Exit";
-      menuFile.MenuItems.Add(menuExit);
-      menuExit.Click += new EventHandler(MenuFileExit);
+      menuTools.MenuItems.Add(menuExit);
+      menuExit.Click += new EventHandler(MenuToolsExit);
 
       menuInfo = new MenuItem();
       menuInfo.Text = "Info";
@@ -201,17 +201,17 @@ namespace GuitarChords{
     /// <summary>
     /// Shown modally, so the main window is blocked until the metronome dialog closes.
     /// </summary>
-    protected void MenuFileTact(object sender, EventArgs e){
+    protected void MenuToolsTact(object sender, EventArgs e){
       Form frm = new TactForm();
       frm.ShowDialog();      
       frm.Dispose();
     }
-    protected void MenuFileText(object sender, EventArgs e){
+    protected void MenuToolsText(object sender, EventArgs e){
       Form frm = new TextForm();
       frm.ShowDialog();      
       frm.Dispose();
     }
-		protected void MenuFileExit(object sender, EventArgs e){
+		protected void MenuToolsExit(object sender, EventArgs e){
 		  Application.Exit();
 		}
     protected void MenuInfoAbout(object sender, EventArgs e){
