@@ -89,55 +89,54 @@ namespace GuitarChords
 
 		static Chord()
 		{
-			string[,] tempS = new string[7,27];
-			tempS[0,0] = "E"; tempS[0,1] = "F"; tempS[0,2] = "F#"; tempS[0,3] = "G"; tempS[0,4] = "G#"; tempS[0,5] = "A"; tempS[0,6] = "A#"; tempS[0,7] = "B";
-			tempS[0,8] = "C"; tempS[0,9] = "C#"; tempS[0,10] = "D"; tempS[0,11] = "D#";
-			tempS[0,12] = "E"; tempS[0,13] = "F"; tempS[0,14] = "F#"; tempS[0,15] = "G"; tempS[0,16] = "G#"; tempS[0,17] = "A"; tempS[0,18] = "A#"; tempS[0,19] = "B";
-			tempS[0,20] = "C"; tempS[0,21] = "C#"; tempS[0,22] = "D"; tempS[0,23] = "D#";
-			tempS[0,24] = "E"; tempS[0,25] = "F"; tempS[0,26] = "F#";
+			notes = new string[7,27];
+			notes[0,0] = "E"; notes[0,1] = "F"; notes[0,2] = "F#"; notes[0,3] = "G"; notes[0,4] = "G#"; notes[0,5] = "A"; notes[0,6] = "A#"; notes[0,7] = "B";
+			notes[0,8] = "C"; notes[0,9] = "C#"; notes[0,10] = "D"; notes[0,11] = "D#";
+			notes[0,12] = "E"; notes[0,13] = "F"; notes[0,14] = "F#"; notes[0,15] = "G"; notes[0,16] = "G#"; notes[0,17] = "A"; notes[0,18] = "A#"; notes[0,19] = "B";
+			notes[0,20] = "C"; notes[0,21] = "C#"; notes[0,22] = "D"; notes[0,23] = "D#";
+			notes[0,24] = "E"; notes[0,25] = "F"; notes[0,26] = "F#";
 
-			tempS[1,0] = "A"; tempS[1,1] = "A#"; tempS[1,2] = "B";
-			tempS[1,3] = "C"; tempS[1,4] = "C#"; tempS[1,5] = "D"; tempS[1,6] = "D#"; tempS[1,7] = "E";
-			tempS[1,8] = "F"; tempS[1,9] = "F#"; tempS[1,10] = "G"; tempS[1,11] = "G#";
-			tempS[1,12] = "A"; tempS[1,13] = "A#"; tempS[1,14] = "B";
-			tempS[1,15] = "C"; tempS[1,16] = "C#"; tempS[1,17] = "D"; tempS[1,18] = "D#"; tempS[1,19] = "E";
-			tempS[1,20] = "F"; tempS[1,21] = "F#"; tempS[1,22] = "G"; tempS[1,23] = "G#";
-			tempS[1,24] = "A"; tempS[1,25] = "A#"; tempS[1,26] = "B";
+			notes[1,0] = "A"; notes[1,1] = "A#"; notes[1,2] = "B";
+			notes[1,3] = "C"; notes[1,4] = "C#"; notes[1,5] = "D"; notes[1,6] = "D#"; notes[1,7] = "E";
+			notes[1,8] = "F"; notes[1,9] = "F#"; notes[1,10] = "G"; notes[1,11] = "G#";
+			notes[1,12] = "A"; notes[1,13] = "A#"; notes[1,14] = "B";
+			notes[1,15] = "C"; notes[1,16] = "C#"; notes[1,17] = "D"; notes[1,18] = "D#"; notes[1,19] = "E";
+			notes[1,20] = "F"; notes[1,21] = "F#"; notes[1,22] = "G"; notes[1,23] = "G#";
+			notes[1,24] = "A"; notes[1,25] = "A#"; notes[1,26] = "B";
 
-			tempS[2,0] = "D"; tempS[2,1] = "D#";
-			tempS[2,2] = "E"; tempS[2,3] = "F"; tempS[2,4] = "F#"; tempS[2,5] = "G"; tempS[2,6] = "G#"; tempS[2,7] = "A";
-			tempS[2,8] = "A#"; tempS[2,9] = "B"; tempS[2,10] = "C"; tempS[2,11] = "C#";
-			tempS[2,12] = "D"; tempS[2,13] = "D#"; tempS[2,14] = "E"; tempS[2,15] = "F"; tempS[2,16] = "F#"; tempS[2,17] = "G"; tempS[2,18] = "G#"; tempS[2,19] = "A";
-			tempS[2,20] = "A#"; tempS[2,21] = "B"; tempS[2,22] = "C"; tempS[2,23] = "C#";
-			tempS[2,24] = "D"; tempS[2,25] = "D#"; tempS[2,26] = "E";
+			notes[2,0] = "D"; notes[2,1] = "D#";
+			notes[2,2] = "E"; notes[2,3] = "F"; notes[2,4] = "F#"; notes[2,5] = "G"; notes[2,6] = "G#"; notes[2,7] = "A";
+			notes[2,8] = "A#"; notes[2,9] = "B"; notes[2,10] = "C"; notes[2,11] = "C#";
+			notes[2,12] = "D"; notes[2,13] = "D#"; notes[2,14] = "E"; notes[2,15] = "F"; notes[2,16] = "F#"; notes[2,17] = "G"; notes[2,18] = "G#"; notes[2,19] = "A";
+			notes[2,20] = "A#"; notes[2,21] = "B"; notes[2,22] = "C"; notes[2,23] = "C#";
+			notes[2,24] = "D"; notes[2,25] = "D#"; notes[2,26] = "E";
 
-			tempS[3,0] = "G"; tempS[3,1] = "G#"; tempS[3,2] = "A";  tempS[3,3] = "A#"; tempS[3,4] = "B";
-			tempS[3,5] = "C"; tempS[3,6] = "C#"; tempS[3,7] = "D"; tempS[3,8] = "D#"; tempS[3,9] = "E";
-			tempS[3,10] = "F"; tempS[3,11] = "F#"; tempS[3,12] = "G"; tempS[3,13] = "G#"; tempS[3,14] = "A";
-			tempS[3,15] = "A#"; tempS[3,16] = "B";
-			tempS[3,17] = "C"; tempS[3,18] = "C#"; tempS[3,19] = "D"; tempS[3,20] = "D#"; tempS[3,21] = "E";
-			tempS[3,22] = "F"; tempS[3,23] = "F#"; tempS[3,24] = "G"; tempS[3,25] = "G#"; tempS[3,26] = "A";
+			notes[3,0] = "G"; notes[3,1] = "G#"; notes[3,2] = "A";  notes[3,3] = "A#"; notes[3,4] = "B";
+			notes[3,5] = "C"; notes[3,6] = "C#"; notes[3,7] = "D"; notes[3,8] = "D#"; notes[3,9] = "E";
+			notes[3,10] = "F"; notes[3,11] = "F#"; notes[3,12] = "G"; notes[3,13] = "G#"; notes[3,14] = "A";
+			notes[3,15] = "A#"; notes[3,16] = "B";
+			notes[3,17] = "C"; notes[3,18] = "C#"; notes[3,19] = "D"; notes[3,20] = "D#"; notes[3,21] = "E";
+			notes[3,22] = "F"; notes[3,23] = "F#"; notes[3,24] = "G"; notes[3,25] = "G#"; notes[3,26] = "A";
 
-			tempS[4,0] = "B"; 	tempS[4,1] = "C"; tempS[4,2] = "C#"; tempS[4,3] = "D"; tempS[4,4] = "D#";
-			tempS[4,5] = "E"; tempS[4,6] = "F"; tempS[4,7] = "F#"; tempS[4,8] = "G"; tempS[4,9] = "G#";
-			tempS[4,10] = "A"; tempS[4,11] = "A#"; tempS[4,12] = "B";
-			tempS[4,13] = "C"; tempS[4,14] = "C#"; tempS[4,15] = "D"; tempS[4,16] = "D#"; tempS[4,17] = "E";
-			tempS[4,18] = "F"; tempS[4,19] = "F#"; tempS[4,20] = "G"; tempS[4,21] = "G#"; tempS[4,22] = "A";
-			tempS[4,23] = "A#"; tempS[4,24] = "B"; tempS[4,25] = "C"; tempS[4,26] = "C#";
+			notes[4,0] = "B"; 	notes[4,1] = "C"; notes[4,2] = "C#"; notes[4,3] = "D"; notes[4,4] = "D#";
+			notes[4,5] = "E"; notes[4,6] = "F"; notes[4,7] = "F#"; notes[4,8] = "G"; notes[4,9] = "G#";
+			notes[4,10] = "A"; notes[4,11] = "A#"; notes[4,12] = "B";
+			notes[4,13] = "C"; notes[4,14] = "C#"; notes[4,15] = "D"; notes[4,16] = "D#"; notes[4,17] = "E";
+			notes[4,18] = "F"; notes[4,19] = "F#"; notes[4,20] = "G"; notes[4,21] = "G#"; notes[4,22] = "A";
+			notes[4,23] = "A#"; notes[4,24] = "B"; notes[4,25] = "C"; notes[4,26] = "C#";
 
-			tempS[5,0] = "E";
-			tempS[5,1] = "F"; tempS[5,2] = "F#"; tempS[5,3] = "G"; tempS[5,4] = "G#"; tempS[5,5] = "A";tempS[5,6] = "A#";
-			tempS[5,7] = "B"; tempS[5,8] = "C"; tempS[5,9] = "C#"; tempS[5,10] = "D"; tempS[5,11] = "D#";
-			tempS[5,12] = "E"; tempS[5,13] = "F"; tempS[5,14] = "F#"; tempS[5,15] = "G"; tempS[5,16] = "G#"; tempS[5,17] = "A";tempS[5,18] = "A#";
-			tempS[5,19] = "B"; tempS[5,20] = "C"; tempS[5,21] = "C#"; tempS[5,22] = "D"; tempS[5,23] = "D#";
-			tempS[5,24] = "E"; tempS[5,25] = "F"; tempS[5,26] = "F#";
+			notes[5,0] = "E";
+			notes[5,1] = "F"; notes[5,2] = "F#"; notes[5,3] = "G"; notes[5,4] = "G#"; notes[5,5] = "A";notes[5,6] = "A#";
+			notes[5,7] = "B"; notes[5,8] = "C"; notes[5,9] = "C#"; notes[5,10] = "D"; notes[5,11] = "D#";
+			notes[5,12] = "E"; notes[5,13] = "F"; notes[5,14] = "F#"; notes[5,15] = "G"; notes[5,16] = "G#"; notes[5,17] = "A";notes[5,18] = "A#";
+			notes[5,19] = "B"; notes[5,20] = "C"; notes[5,21] = "C#"; notes[5,22] = "D"; notes[5,23] = "D#";
+			notes[5,24] = "E"; notes[5,25] = "F"; notes[5,26] = "F#";
 
-			tempS[6,0] = ""; tempS[6,1] = ""; tempS[6,2] = ""; tempS[6,3] = ""; tempS[6,4] = ""; tempS[6,5] = "";
-			tempS[6,6] = ""; tempS[6,7] = ""; tempS[6,8] = ""; tempS[6,9] = ""; tempS[6,10] = ""; tempS[6,11] = "";
-			tempS[6,12] = ""; tempS[6,13] = ""; tempS[6,14] = ""; tempS[6,15] = ""; tempS[6,16] = ""; tempS[6,17] = "";
-			tempS[6,18] = ""; tempS[6,19] = ""; tempS[6,20] = ""; tempS[6,21] = ""; tempS[6,22] = ""; tempS[6,23] = "";
-			tempS[6,24] = ""; tempS[6,25] = ""; tempS[6,26] = "";
-			Chord.notes = tempS;
+			notes[6,0] = ""; notes[6,1] = ""; notes[6,2] = ""; notes[6,3] = ""; notes[6,4] = ""; notes[6,5] = "";
+			notes[6,6] = ""; notes[6,7] = ""; notes[6,8] = ""; notes[6,9] = ""; notes[6,10] = ""; notes[6,11] = "";
+			notes[6,12] = ""; notes[6,13] = ""; notes[6,14] = ""; notes[6,15] = ""; notes[6,16] = ""; notes[6,17] = "";
+			notes[6,18] = ""; notes[6,19] = ""; notes[6,20] = ""; notes[6,21] = ""; notes[6,22] = ""; notes[6,23] = "";
+			notes[6,24] = ""; notes[6,25] = ""; notes[6,26] = "";
 		}
 	}
 }
